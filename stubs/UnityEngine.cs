@@ -127,7 +127,7 @@ namespace UnityEngine
 		public Transform transform => gameObject.transform;
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 
-		internal Component Copy()
+		internal virtual Component Copy()
 		{
 			var c = (Component)MemberwiseClone();
 			if (c is MonoBehaviour b) b.awoke = b.started = false;
@@ -216,18 +216,14 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// One frame: a pending scene load, Awake and Start for scripts that have not had them, Update,
-		/// then game time moves on and due invokes and destroys run.
+		/// One frame: Update, then game time moves on and due invokes and destroys run; last a pending
+		/// scene load, and Awake and Start for the scripts that have not had them, copies made in this
+		/// frame among them, so that each starts before its first Update.
 		/// </summary>
 		internal static void Frame(float seconds)
 		{
-			SceneManager.LoadPending();
-			var scripts = Scripts(objects).Where(b => b.enabled).ToArray();
-			Awake(objects.ToArray());
-			foreach (var b in scripts)
-				if (!b.started) { b.started = true; b.Call("Start"); }
-			foreach (var b in scripts)
-				if (b.gameObject.activeInHierarchy) b.Call("Update");
+			foreach (var b in Scripts(objects))
+				if (b.started && b.enabled && b.gameObject.activeInHierarchy) b.Call("Update");
 			Time.time += seconds * Time.timeScale;
 			var due = invokes.Where(i => i.due <= Time.time).OrderBy(i => i.due).ToArray();
 			invokes.RemoveAll(i => i.due <= Time.time);
@@ -238,6 +234,10 @@ namespace UnityEngine
 				destroys.Remove(d);
 				Remove(d.target);
 			}
+			SceneManager.LoadPending();
+			Awake(objects.ToArray());
+			foreach (var b in Scripts(objects))
+				if (!b.started && b.enabled) { b.started = true; b.Call("Start"); }
 		}
 	}
 
@@ -307,12 +307,19 @@ namespace UnityEngine
 	/// <summary>Keeps the parameters it is given; a trigger reads as a true bool.</summary>
 	public class Animator : Behaviour
 	{
-		readonly Dictionary<string, int> values = new Dictionary<string, int>();
+		Dictionary<string, int> values = new Dictionary<string, int>();
 		public void SetTrigger(string name) => values[name] = 1;
 		public void SetBool(string name, bool value) => values[name] = value ? 1 : 0;
 		public void SetInteger(string name, int value) => values[name] = value;
 		public bool GetBool(string name) => values.GetValueOrDefault(name) != 0;
 		public int GetInteger(string name) => values.GetValueOrDefault(name);
+
+		internal override Component Copy()
+		{
+			var c = (Animator)base.Copy();
+			c.values = new Dictionary<string, int>(values);
+			return c;
+		}
 	}
 
 	public class Collider : Component
@@ -353,7 +360,7 @@ namespace UnityEngine.SceneManagement
 		/// <summary>Runs one frame of the given length in seconds.</summary>
 		public static void RunFrame(float seconds) => Engine.Frame(seconds);
 
-		/// <summary>Destroys the scene's objects, builds the pending scene and wakes its objects.</summary>
+		/// <summary>Destroys the scene's objects and builds the pending scene.</summary>
 		internal static void LoadPending()
 		{
 			if (pending < 0) return;
@@ -361,7 +368,6 @@ namespace UnityEngine.SceneManagement
 			pending = -1;
 			foreach (var o in Engine.objects.ToArray()) Engine.Remove(o);
 			scenes[Application.loadedLevel].build();
-			Engine.Awake(Engine.objects.ToArray());
 		}
 	}
 }
