@@ -245,7 +245,7 @@ namespace UnityEngine
 	{
 		/// <summary>Global, and kept across scene loads.</summary>
 		public static float timeScale = 1;
-		public static float time { get; internal set; }
+		internal static float time;
 	}
 
 	public static class Random
