@@ -191,9 +191,7 @@ public class GameManager : MonoBehaviour {
 
 		// Weapons 3 and 9 get double base attack, e.g. weapon 3 gives (3*2+20)*2 = 52.
 		if (PlayerPrefs.GetInt ("aktifsilah") == 3 || PlayerPrefs.GetInt ("aktifsilah") == 9) {
-			
-			float dusmanguruhasar1 = tabanatak * 2;
-			PlayerPrefs.SetFloat ("atak",dusmanguruhasar1);
+			PlayerPrefs.SetFloat ("atak", tabanatak * 2);
 
 		}
 
