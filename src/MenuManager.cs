@@ -405,10 +405,8 @@ public class MenuManager : MonoBehaviour {
         // With too few coins nothing is charged or unlocked.
         if (PlayerPrefs.GetInt("para") >= Fiyat[s])
         {
-            int toplam =  PlayerPrefs.GetInt("para") - Fiyat[s];
-            PlayerPrefs.SetInt("para", toplam);
-            int toplam2 = PlayerPrefs.GetInt("weapon") + 1;
-            PlayerPrefs.SetInt("weapon", toplam2);
+            PlayerPrefs.SetInt("para", PlayerPrefs.GetInt("para") - Fiyat[s]);
+            PlayerPrefs.SetInt("weapon", PlayerPrefs.GetInt("weapon") + 1);
             silahKontrol();
             odultextkontrol();
         }
