@@ -375,10 +375,10 @@ public class MenuManager : MonoBehaviour {
             // Runs after SEC[i] is set, so the selected weapon's select button stays hidden even
             // when the loop has just turned it on.
             SEC[PlayerPrefs.GetInt("aktifsilah")].SetActive(false);
-            TextKontol();
+            TextKontrol();
         }
     }
-    void TextKontol()
+    void TextKontrol()
     {
         for (int i = 1; i < SEC.Length; i++)
         {
@@ -600,7 +600,7 @@ public class MenuManager : MonoBehaviour {
                 // weapon count at that time.
                 int toplam =  PlayerPrefs.GetInt("para") + PlayerPrefs.GetInt("odul");
                 PlayerPrefs.SetInt("para", toplam);
-                TextKontol();
+                TextKontrol();
                 break;
             case ShowResult.Skipped:
                 Debug.Log("The ad was skipped before reaching the end.");
@@ -620,6 +620,6 @@ public class MenuManager : MonoBehaviour {
         PlayerPrefs.SetInt("level", PlayerPrefs.GetInt("level") + 1);
         Debug.Log("level" + PlayerPrefs.GetInt("level"));
         levelkontrol();
-        TextKontol();
+        TextKontrol();
     }
 }
