@@ -261,10 +261,9 @@ public class GameManager : MonoBehaviour {
 		if (oyunaktif) {
 			if (cikanzombiler < HedefDusmanSayisi) {
 				int rndmPos = Random.Range (0, ZombiPos.Length);
-				// Retries synchronously until a different spawn point than the last one comes up.
-				// With only one entry in ZombiPos, index 0 always equals oldpos (starting at 0),
-				// so this recursion never ends.
-				if (rndmPos == oldpos)
+				// Retries synchronously until a different spawn point than the last one comes up;
+				// with a single spawn point there is no other, so it is used again.
+				if (rndmPos == oldpos && ZombiPos.Length > 1)
 					ZombiCikar ();//posizyon aynýsa tekrar pozisyon bul
 				else {
 					// Schedules the next spawn before this one is created, so spawning continues

@@ -59,6 +59,12 @@ public class LevelTests : SceneTest
 		GameManager.gm.canDusur(100);
 		Host.Wait(3);
 		Assert.Empty(AllZombies);
+
+		gm = StartLevel(1);
+		gm.ZombiPos = new[] { gm.ZombiPos[0] };
+		Host.Wait(2);
+		Assert.All(AllZombies, z => Assert.Equal(gm.ZombiPos[0].position, z.transform.position));
+		Assert.Equal(2, AllZombies.Length);
 	}
 
 	[Fact]
